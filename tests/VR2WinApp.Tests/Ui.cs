@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace VR2WinApp.Tests
+{
+	/// <summary>
+	/// Drives the program's windows as a user would: pumps messages, finds controls by name and
+	/// answers the modal windows (message boxes and dialogs) that open meanwhile.
+	/// </summary>
+	internal static class Ui
+	{
+		public static void Pump(Func<bool> until, int timeoutMs = 10000)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+			while (!until())
+			{
+				if (DateTime.Now > end)
+					throw new TimeoutException("the window did not reach the expected state");
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true).Single();
+		}
+
+		public static void Click(Control parent, string buttonName)
+		{
+			Find<Button>(parent, buttonName).PerformClick();
+		}
+
+		/// <summary>
+		/// Calls a private handler of a form, the way its button or menu item would.
+		/// </summary>
+		public static void Invoke(object form, string handler, params object[] args)
+		{
+			MethodInfo method = form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			try
+			{
+				method.Invoke(form, args.Length == 0 ? new object[] { form, EventArgs.Empty } : args);
+			}
+			catch (TargetInvocationException ex)
+			{
+				throw ex.InnerException;
+			}
+		}
+
+		public static string MessageText(Form box)
+		{
+			FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+			return text == null ? null : (string)text.GetValue(box);
+		}
+
+		/// <summary>
+		/// Runs action; each modal window that opens meanwhile goes to the next handler in turn.
+		/// Message boxes beyond the handlers are answered OK. Returns the text of every message box.
+		/// </summary>
+		public static List<string> WithModals(Action action, params Action<Form>[] handlers)
+		{
+			List<string> messages = new List<string>();
+			HashSet<Form> seen = new HashSet<Form>();
+			Queue<Action<Form>> pending = new Queue<Action<Form>>(handlers);
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+				{
+					if (!form.Modal || !form.Visible || seen.Contains(form))
+						continue;
+					seen.Add(form);
+					string text = MessageText(form);
+					if (text != null)
+						messages.Add(text);
+					if (pending.Count > 0)
+						pending.Dequeue()(form);
+					else if (text != null)
+						form.DialogResult = DialogResult.OK;
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+			return messages;
+		}
+
+		/// <summary>
+		/// Application.StartupPath, where the program looks for VR2Config.xml: under the test host
+		/// it is the test host's folder, so the shipped file is put there for the test.
+		/// </summary>
+		public static string InstallConfig()
+		{
+			string target = Path.Combine(Application.StartupPath, "VR2Config.xml");
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VR2Config.xml"), target, true);
+			return target;
+		}
+	}
+}
