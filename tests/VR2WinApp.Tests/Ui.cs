@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -33,9 +34,19 @@ namespace VR2WinApp.Tests
 			return (T)parent.Controls.Find(name, true).Single();
 		}
 
+		/// <summary>
+		/// Clicks a button, first bringing up the tab page it sits on.
+		/// </summary>
 		public static void Click(Control parent, string buttonName)
 		{
-			Find<Button>(parent, buttonName).PerformClick();
+			Button button = Find<Button>(parent, buttonName);
+			for (Control c = button; c != null; c = c.Parent)
+			{
+				TabPage page = c as TabPage;
+				if (page != null)
+					((TabControl)page.Parent).SelectedTab = page;
+			}
+			button.PerformClick();
 		}
 
 		/// <summary>
@@ -61,14 +72,15 @@ namespace VR2WinApp.Tests
 		}
 
 		/// <summary>
-		/// Runs action; each modal window that opens meanwhile goes to the next handler in turn.
-		/// Message boxes beyond the handlers are answered OK. Returns the text of every message box.
+		/// Runs action; each dialog that opens meanwhile is handed in turn to the next handler,
+		/// which runs from the dialog's own message loop. Message boxes are answered with answer.
+		/// Returns the text of every message box.
 		/// </summary>
-		public static List<string> WithModals(Action action, params Action<Form>[] handlers)
+		public static List<string> WithModals(Action action, DialogResult answer, params Action<Form>[] dialogs)
 		{
 			List<string> messages = new List<string>();
 			HashSet<Form> seen = new HashSet<Form>();
-			Queue<Action<Form>> pending = new Queue<Action<Form>>(handlers);
+			Queue<Action<Form>> pending = new Queue<Action<Form>>(dialogs);
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
@@ -80,11 +92,20 @@ namespace VR2WinApp.Tests
 					seen.Add(form);
 					string text = MessageText(form);
 					if (text != null)
+					{
 						messages.Add(text);
-					if (pending.Count > 0)
-						pending.Dequeue()(form);
-					else if (text != null)
-						form.DialogResult = DialogResult.OK;
+						form.DialogResult = answer;
+					}
+					else if (pending.Count > 0)
+					{
+						Action<Form> handler = pending.Dequeue();
+						form.BeginInvoke(new Action(() => handler(form)));
+					}
+					else
+					{
+						messages.Add("unexpected dialog " + form.Name);
+						form.DialogResult = DialogResult.Cancel;
+					}
 				}
 			};
 			timer.Start();
@@ -100,6 +121,11 @@ namespace VR2WinApp.Tests
 			return messages;
 		}
 
+		public static List<string> WithModals(Action action, params Action<Form>[] dialogs)
+		{
+			return WithModals(action, DialogResult.OK, dialogs);
+		}
+
 		/// <summary>
 		/// Application.StartupPath, where the program looks for VR2Config.xml: under the test host
 		/// it is the test host's folder, so the shipped file is put there for the test.
@@ -107,7 +133,10 @@ namespace VR2WinApp.Tests
 		public static string InstallConfig()
 		{
 			string target = Path.Combine(Application.StartupPath, "VR2Config.xml");
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VR2Config.xml"), target, true);
+			XmlDocument config = new XmlDocument();
+			config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VR2Config.xml"));
+			config.SelectSingleNode("//VoiceRecorder/Database/DBServer").InnerText = "127.0.0.1," + StandIn.Port;
+			config.Save(target);
 			return target;
 		}
 	}
