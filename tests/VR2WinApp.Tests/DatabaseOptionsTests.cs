@@ -27,6 +27,7 @@ namespace VR2WinApp.Tests
 		public void Dispose()
 		{
 			window.Dispose();
+			Ui.RemoveConfig();
 			if (Directory.Exists(folder))
 				Directory.Delete(folder, true);
 		}

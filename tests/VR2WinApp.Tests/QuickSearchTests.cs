@@ -36,6 +36,7 @@ namespace VR2WinApp.Tests
 		{
 			search.Dispose();
 			window.Dispose();
+			Ui.RemoveConfig();
 			Directory.Delete(folder, true);
 		}
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -74,11 +75,13 @@ namespace VR2WinApp.Tests
 		/// <summary>
 		/// Runs action; each dialog that opens meanwhile is handed in turn to the next handler,
 		/// which runs from the dialog's own message loop. Message boxes are answered with answer.
-		/// Returns the text of every message box.
+		/// Returns the text of every message box. A failing handler or a dialog with no handler
+		/// closes that dialog and fails the call.
 		/// </summary>
 		public static List<string> WithModals(Action action, DialogResult answer, params Action<Form>[] dialogs)
 		{
 			List<string> messages = new List<string>();
+			Exception failure = null;
 			HashSet<Form> seen = new HashSet<Form>();
 			Queue<Action<Form>> pending = new Queue<Action<Form>>(dialogs);
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -89,8 +92,11 @@ namespace VR2WinApp.Tests
 				{
 					if (!form.Modal || !form.Visible || seen.Contains(form))
 						continue;
-					seen.Add(form);
+					// Under Mono a dialog is visible while its Load still runs: wait for Shown.
 					string text = MessageText(form);
+					if (text == null && !(bool)typeof(Form).GetField("shown_raised", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form))
+						continue;
+					seen.Add(form);
 					if (text != null)
 					{
 						messages.Add(text);
@@ -99,11 +105,22 @@ namespace VR2WinApp.Tests
 					else if (pending.Count > 0)
 					{
 						Action<Form> handler = pending.Dequeue();
-						form.BeginInvoke(new Action(() => handler(form)));
+						form.BeginInvoke(new Action(() =>
+						{
+							try
+							{
+								handler(form);
+							}
+							catch (Exception ex)
+							{
+								failure = failure ?? ex;
+								form.DialogResult = DialogResult.Cancel;
+							}
+						}));
 					}
 					else
 					{
-						messages.Add("unexpected dialog " + form.Name);
+						failure = failure ?? new InvalidOperationException("unexpected dialog " + form.GetType().Name);
 						form.DialogResult = DialogResult.Cancel;
 					}
 				}
@@ -118,6 +135,8 @@ namespace VR2WinApp.Tests
 				timer.Stop();
 				timer.Dispose();
 			}
+			if (failure != null)
+				ExceptionDispatchInfo.Capture(failure).Throw();
 			return messages;
 		}
 
@@ -138,6 +157,11 @@ namespace VR2WinApp.Tests
 			config.SelectSingleNode("//VoiceRecorder/Database/DBServer").InnerText = "127.0.0.1," + StandIn.Port;
 			config.Save(target);
 			return target;
+		}
+
+		public static void RemoveConfig()
+		{
+			File.Delete(Path.Combine(Application.StartupPath, "VR2Config.xml"));
 		}
 	}
 }
