@@ -25,6 +25,9 @@ namespace GTAPIASM
 		/// </summary>
 		public static void FileDecode(string src, string dest)
 		{
+			// Under Mono, MONO_IOMAP maps the backslashes of a file's path but not those of the
+			// folders that the program creates, so the destination's folder is made here.
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(dest.Replace('\\', Path.DirectorySeparatorChar))));
 			using (FileStream input = File.OpenRead(src))
 			using (GZipStream gzip = new GZipStream(input, CompressionMode.Decompress))
 			using (FileStream output = File.Create(dest))
