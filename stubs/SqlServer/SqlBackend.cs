@@ -300,18 +300,19 @@ namespace SqlServerStandIn
 				return text != null && SqlBackend.TryParseDateTime(text, out t) ? SqlBackend.FormatDateTime(t) : null;
 			}
 			double number;
+			string word = text == null ? null : text.Trim().ToLowerInvariant();
 			if (text == null)
 				number = Convert.ToDouble(value, CultureInfo.InvariantCulture);
-			else if (text.Trim().Length == 0)
+			else if (word.Length == 0)
 				number = 0;
-			else if (type == "bit" && (text.Trim().ToLowerInvariant() == "true" || text.Trim().ToLowerInvariant() == "false"))
-				number = text.Trim().ToLowerInvariant() == "true" ? 1 : 0;
+			else if (type == "bit" && (word == "true" || word == "false"))
+				number = word == "true" ? 1 : 0;
 			else if (type == "float" && double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
 				return number;
 			else
 			{
 				long whole;
-				if (!long.TryParse(text.Trim(), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out whole))
+				if (!long.TryParse(word, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out whole))
 					return null;
 				number = whole;
 			}

@@ -36,16 +36,9 @@ namespace VR2WinApp.Tests
 		/// Opens Options from the main window, runs steps on it, then cancels it. Returns the
 		/// messages shown after the TAPI stand-in's refusal.
 		/// </summary>
-		private List<string> OnOptions(params Action<Form>[] steps)
+		private List<string> OnOptions(Action<Form> steps, params Action<Form>[] dialogs)
 		{
-			List<Action<Form>> dialogs = new List<Action<Form>>();
-			dialogs.Add(options =>
-			{
-				steps[0](options);
-				Ui.Click(options, "btnCancel");
-			});
-			dialogs.AddRange(steps.Skip(1));
-			List<string> messages = Ui.WithModals(() => Ui.Click(window, "btnOptions"), dialogs.ToArray());
+			List<string> messages = Ui.OnOptions(window, steps, "btnCancel", dialogs);
 			Assert.StartsWith("AddTapi is not licensed", messages[0]);
 			return messages.Skip(1).ToList();
 		}

@@ -49,8 +49,7 @@ namespace VR2WinApp.Tests
 			string dir = Path.Combine(Path.GetTempPath(), "vr2-rules-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			StandIn.Exec("DELETE FROM calls");
-			DBServerSetting db = RTListenSoftphone.GetDBSetting(LoadConfig());
-			db.sDBServer = "127.0.0.1," + StandIn.Port;
+			DBServerSetting db = RTListenSoftphone.GetDBSetting(Ui.ShippedConfig());
 			Assert.True(db.ConnectDB());
 			ImportFolder import = new ImportFolder();
 			import.db_set = db;
@@ -75,13 +74,6 @@ namespace VR2WinApp.Tests
 				db.DisconnectDB();
 				Directory.Delete(dir, true);
 			}
-		}
-
-		private static System.Xml.XmlDocument LoadConfig()
-		{
-			System.Xml.XmlDocument config = new System.Xml.XmlDocument();
-			config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VR2Config.xml"));
-			return config;
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -15,8 +14,7 @@ namespace VR2WinApp.Tests
 	{
 		private static XmlDocument Config(string path, string value)
 		{
-			XmlDocument doc = new XmlDocument();
-			doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VR2Config.xml"));
+			XmlDocument doc = Ui.ShippedConfig();
 			XmlNode node = doc.SelectSingleNode(path);
 			if (value == null)
 				node.ParentNode.RemoveChild(node);

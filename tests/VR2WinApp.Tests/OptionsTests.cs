@@ -32,20 +32,9 @@ namespace VR2WinApp.Tests
 			Registry.CurrentUser.DeleteSubKeyTree(RTListenSoftphone.RegistryKeyName, false);
 		}
 
-		/// <summary>
-		/// Opens Options from the main window, runs steps on it and presses button. Returns the
-		/// message boxes shown, the TAPI stand-in's refusal first.
-		/// </summary>
 		private List<string> OnOptions(Action<Form> steps, string button, params Action<Form>[] dialogs)
 		{
-			List<Action<Form>> handlers = new List<Action<Form>>();
-			handlers.Add(options =>
-			{
-				steps(options);
-				Ui.Click(options, button);
-			});
-			handlers.AddRange(dialogs);
-			return Ui.WithModals(() => Ui.Click(window, "btnOptions"), handlers.ToArray());
+			return Ui.OnOptions(window, steps, button, dialogs);
 		}
 
 		private static Dictionary<string, string> Settings(string file)

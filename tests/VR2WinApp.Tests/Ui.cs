@@ -66,6 +66,8 @@ namespace VR2WinApp.Tests
 			}
 		}
 
+		private static readonly FieldInfo ShownRaised = typeof(Form).GetField("shown_raised", BindingFlags.Instance | BindingFlags.NonPublic);
+
 		public static string MessageText(Form box)
 		{
 			FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -94,7 +96,7 @@ namespace VR2WinApp.Tests
 						continue;
 					// Under Mono a dialog is visible while its Load still runs: wait for Shown.
 					string text = MessageText(form);
-					if (text == null && !(bool)typeof(Form).GetField("shown_raised", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form))
+					if (text == null && !(bool)ShownRaised.GetValue(form))
 						continue;
 					seen.Add(form);
 					if (text != null)
@@ -146,17 +148,42 @@ namespace VR2WinApp.Tests
 		}
 
 		/// <summary>
+		/// Opens Options from the main window, runs steps on it and presses button; dialogs
+		/// answer the dialogs that open meanwhile. Returns the message boxes shown, the TAPI
+		/// stand-in's refusal among them.
+		/// </summary>
+		public static List<string> OnOptions(RTListenSoftphone window, Action<Form> steps, string button, params Action<Form>[] dialogs)
+		{
+			List<Action<Form>> handlers = new List<Action<Form>>();
+			handlers.Add(options =>
+			{
+				steps(options);
+				Click(options, button);
+			});
+			handlers.AddRange(dialogs);
+			return WithModals(() => Click(window, "btnOptions"), handlers.ToArray());
+		}
+
+		/// <summary>
 		/// Application.StartupPath, where the program looks for VR2Config.xml: under the test host
 		/// it is the test host's folder, so the shipped file is put there for the test.
 		/// </summary>
 		public static string InstallConfig()
 		{
 			string target = Path.Combine(Application.StartupPath, "VR2Config.xml");
+			ShippedConfig().Save(target);
+			return target;
+		}
+
+		/// <summary>
+		/// The shipped VR2Config.xml, its Database section pointed at the SQL Server stand-in.
+		/// </summary>
+		public static XmlDocument ShippedConfig()
+		{
 			XmlDocument config = new XmlDocument();
 			config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VR2Config.xml"));
 			config.SelectSingleNode("//VoiceRecorder/Database/DBServer").InnerText = "127.0.0.1," + StandIn.Port;
-			config.Save(target);
-			return target;
+			return config;
 		}
 
 		public static void RemoveConfig()
