@@ -554,7 +554,15 @@ namespace VR2WinApp
 		private void btnImport_Click(object sender, EventArgs e)
 		{
 			List<string> files = new List<string>();			
-			GetFilesInSubDir(tbFolder.Text, files, "*.xml");
+			try
+			{
+				GetFilesInSubDir(tbFolder.Text, files, "*.xml");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "Error");
+				return;
+			}
 
 			int count = 0;
 			foreach (string f in files)

@@ -251,6 +251,8 @@ namespace VR2WinApp
                 this.dataGridView1.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCellsExceptHeader);
                 dataGridView1.ReadOnly = true;
                 dataGridView1.DataSource = bindingSource1;
+                // The pressed row was one of the old rows.
+                RowIndexSelected = -1;
 
                 // Column names must match the SELECT list; a missing name throws into the catch
                 // below.
@@ -278,6 +280,7 @@ namespace VR2WinApp
                 // Shows the exception first, then the SQL text that produced it.
                 MessageBox.Show(e.ToString());
                 MessageBox.Show(sQuery);
+                db_set.DisconnectDB();
             }
         }
         /// <summary>
@@ -349,9 +352,12 @@ namespace VR2WinApp
             }
             try
             {
-                System.IO.File.Delete(tmp_path_wav);
-                System.IO.File.Delete(tmp_path_mp3);
-                System.IO.File.Delete(tmp_path_gsm);
+                // File.Delete takes no wildcards, so each pattern's files are listed first.
+                foreach (string sPattern in new string[] { tmp_path_wav, tmp_path_mp3, tmp_path_gsm })
+                {
+                    foreach (string sTmpFile in Directory.GetFiles(Path.GetDirectoryName(sPattern), Path.GetFileName(sPattern)))
+                        System.IO.File.Delete(sTmpFile);
+                }
             }
             catch (Exception)
             { }
@@ -621,18 +627,28 @@ namespace VR2WinApp
             {
                 if (db_set.ConnectDB())
                 {
+                    string sErrors = "";
                     // delete record from db
                     for (int i = 0; i < dataGridView1.SelectedRows.Count; i++)
                     {
-                        int rowIdx = dataGridView1.SelectedRows[i].Cells[0].RowIndex;
-                        string sUID = dataGridView1.Rows[rowIdx].Cells[7].Value.ToString();
-                        string sFile;
-                        sFile = dataGridView1.Rows[rowIdx].Cells[6].Value.ToString();
+                        try
+                        {
+                            int rowIdx = dataGridView1.SelectedRows[i].Cells[0].RowIndex;
+                            string sUID = dataGridView1.Rows[rowIdx].Cells[7].Value.ToString();
+                            string sFile;
+                            sFile = dataGridView1.Rows[rowIdx].Cells[6].Value.ToString();
 
-                        // delete the sound file from disk and the record from database
-                        DeleteRecord(sUID, sFile);
+                            // delete the sound file from disk and the record from database
+                            DeleteRecord(sUID, sFile);
+                        }
+                        catch (Exception ex)
+                        {
+                            sErrors += ex.Message + "\r\n";
+                        }
                     }
                     db_set.DisconnectDB();
+                    if (sErrors.Length > 0)
+                        MessageBox.Show("Some records were not deleted:\r\n" + sErrors, "Error");
 
                     // refresh the datagridview after delete certain records.
                     RefreshDataGridView();
@@ -652,6 +668,7 @@ namespace VR2WinApp
             {
                 if (db_set.ConnectDB())
                 {
+                    string sErrors = "";
                     // delete record from db
                     for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
                     {
@@ -664,10 +681,14 @@ namespace VR2WinApp
                             // delete the sound file from disk and the record from database
                             DeleteRecord(sUID, sFile);
                         }
-                        catch (Exception)
-                        { }
+                        catch (Exception ex)
+                        {
+                            sErrors += ex.Message + "\r\n";
+                        }
                     }
                     db_set.DisconnectDB();
+                    if (sErrors.Length > 0)
+                        MessageBox.Show("Some records were not deleted:\r\n" + sErrors, "Error");
 
                     // refresh the datagridview after delete certain records.
                     RefreshDataGridView();

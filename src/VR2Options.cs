@@ -61,10 +61,10 @@ namespace VR2WinApp
             {
                 cbNICs.Items.Add(NICs[i]);
             }
-            // This throws ArgumentOutOfRangeException when NICs is empty, and
-            // NullReferenceException when NICs was never assigned. Both happen before any
-            // configuration is read, and nothing here catches them.
-            cbNICs.SelectedIndex = 0;
+            // With no adapters nothing is selected. This throws NullReferenceException when NICs
+            // was never assigned, before any configuration is read, and nothing here catches it.
+            if (cbNICs.Items.Count > 0)
+                cbNICs.SelectedIndex = 0;
             cbAddWavDateTime.Items.Add("0 - Disabled");
             cbAddWavDateTime.Items.Add("1 - Add at the beginning of recording");
             cbAddWavDateTime.Items.Add("2 - Add at the end of recording");
@@ -1042,15 +1042,14 @@ namespace VR2WinApp
                     {
                         lineMonStr = tmpNode.InnerText;
                     }
-                    // Each line counts as monitored when its name followed by ";" occurs anywhere
-                    // in the stored string. For example, with "Line 1;Line 2;" stored, a line
-                    // named "Line 1" is checked. The match is a substring test, so a name that
-                    // ends another stored name also matches.
+                    // Each line counts as monitored when its whole name, between ";" separators,
+                    // is in the stored string. For example, with "Line 1;Line 2;" stored, a line
+                    // named "Line 1" is checked, and one named "1" is not.
                     TAPILines.Items.Clear();
                     foreach (TapiLine anObject in TapiApp.Lines)
                     {
                         String oneLine = anObject.Name + ";";
-                        if (lineMonStr.Contains(oneLine) == true)
+                        if ((";" + lineMonStr).Contains(";" + oneLine) == true)
                         {
                             TAPILines.Items.Add(anObject, true);
                         }
@@ -2674,16 +2673,14 @@ namespace VR2WinApp
                     if (cbEnableSamsung.Checked && tbSamsungIP.Text.Trim().Length>0 && tbSamsungPort.Text.Length>0)
                     {
                         tmpNode.InnerText = tbSamsungIP.Text.Trim();
-                        tmpNode = docElem.SelectSingleNode("//VoiceRecorder/SamsungCDR/ServerPort");
-                        // This assumes ServerPort exists whenever ServerIPAddr exists. If
-                        // ServerPort is missing, the exception is caught below after the IP has
-                        // already been written.
+                        // A missing ServerPort is added beside ServerIPAddr.
+                        tmpNode = docElem.SelectSingleNode("//VoiceRecorder/SamsungCDR/ServerPort") ?? tmpNode.ParentNode.AppendChild(xmlCfg.CreateElement("ServerPort"));
                         tmpNode.InnerText = tbSamsungPort.Text;
                     }
                     else
                     {
                         tmpNode.InnerText = "";
-                        tmpNode = docElem.SelectSingleNode("//VoiceRecorder/SamsungCDR/ServerPort");
+                        tmpNode = docElem.SelectSingleNode("//VoiceRecorder/SamsungCDR/ServerPort") ?? tmpNode.ParentNode.AppendChild(xmlCfg.CreateElement("ServerPort"));
                         tmpNode.InnerText = "";
                     }
                 }
@@ -2699,11 +2696,8 @@ namespace VR2WinApp
                         if (cbEnableSamsung.Checked && tbSamsungIP.Text.Trim().Length > 0 && tbSamsungPort.Text.Length > 0)
                         {
                             xmlElement.InnerText = tbSamsungIP.Text.Trim();
-                            tmpNode = docElem.SelectSingleNode("//VoiceRecorder/SamsungCDR/ServerPort");
-                            if (tmpNode != null)
-                            {
-                                tmpNode.InnerText = tbSamsungPort.Text;
-                            }
+                            tmpNode = docElem.SelectSingleNode("//VoiceRecorder/SamsungCDR/ServerPort") ?? samsungNode.AppendChild(xmlCfg.CreateElement("ServerPort"));
+                            tmpNode.InnerText = tbSamsungPort.Text;
                         }
                         else
                         {

@@ -76,6 +76,8 @@ namespace VR2WinApp.Tests
 
 			Action<Form> import = importForm =>
 			{
+				Ui.Find<TextBox>(importForm, "tbFolder").Text = Path.Combine(folder, "none");
+				Ui.Click(importForm, "btnImport");
 				Ui.Find<TextBox>(importForm, "tbFolder").Text = folder;
 				Ui.Click(importForm, "btnImport");
 				Ui.Click(importForm, "btnImport");
@@ -83,7 +85,8 @@ namespace VR2WinApp.Tests
 			};
 			List<string> messages = OnOptions(options => Ui.Click(options, "btnImportFolder"), import);
 
-			Assert.Equal(new[] { "2 records imported", "0 records imported" }, messages);
+			Assert.Contains(Path.Combine(folder, "none"), messages[0]);
+			Assert.Equal(new[] { "2 records imported", "0 records imported" }, messages.Skip(1));
 			List<object[]> rows = StandIn.Query("SELECT UniqueID, CallerID, CalleeID, TimeInit, Duration, RecordPath, RecordFileNum, Succeed, ChanID, CallerIP, DTMF FROM calls ORDER BY UniqueID");
 			Assert.Equal(new[] { "call-a", "call-b", "call-old" }, rows.Select(r => (string)r[0]));
 			Assert.Equal(new object[] { "call-a", "Bob-101", "202", new DateTime(2026, 12, 1, 10, 0, 0), 30, "/rec/a.wav", 2, true, 1, "127.0.0.1", "12#" }, rows[0]);

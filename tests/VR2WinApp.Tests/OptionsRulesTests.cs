@@ -27,12 +27,12 @@ namespace VR2WinApp.Tests
 		/// Shows Options on doc as the main window does, runs steps and presses button; returns the
 		/// message boxes other than the TAPI stand-in's refusal.
 		/// </summary>
-		private static List<string> Run(XmlDocument doc, Action<Form> steps, string button = "btnOK")
+		private static List<string> Run(XmlDocument doc, Action<Form> steps, string button = "btnOK", List<string> nics = null)
 		{
 			using (VR2Options options = new VR2Options())
 			{
 				options.xmlCfg = doc;
-				options.NICs = new List<string> { "eth0", "eth1" };
+				options.NICs = nics ?? new List<string> { "eth0", "eth1" };
 				return Ui.WithModals(() => options.ShowDialog(), form =>
 				{
 					steps(form);
@@ -95,6 +95,11 @@ namespace VR2WinApp.Tests
 			Run(doc, f => index = Control<ComboBox>(f, "cbNICs").SelectedIndex);
 			Assert.Equal(0, index);
 
+			// A machine without adapters still shows the settings.
+			string root = null;
+			Assert.Empty(Run(Config("//VoIP/NIC", "1"), f => root = Control<TextBox>(f, "tbRootFolder").Text, "btnCancel", new List<string>()));
+			Assert.Equal("C:\\VR2\\Recordings", root);
+
 			doc = Config("//VoIP/PromiscuousMode", null);
 			bool promiscuous = false;
 			Run(doc, f => promiscuous = Control<CheckBox>(f, "cbPromiscuousMode").Checked, "btnCancel");
@@ -124,6 +129,22 @@ namespace VR2WinApp.Tests
 			Assert.Empty(Run(doc, f => samsung = Control<CheckBox>(f, "cbEnableSamsung").Checked + " " + Control<TextBox>(f, "tbSamsungIP").Text + ":" + Control<TextBox>(f, "tbSamsungPort").Text));
 			Assert.Equal("True 127.0.0.1:5100", samsung);
 			Assert.Equal("5100", doc.SelectSingleNode("//SamsungCDR/ServerPort").InnerText);
+
+			// Enabling Samsung writes the port even where the section lacks it.
+			foreach (string missing in new[] { "//SamsungCDR/ServerPort", "//SamsungCDR/*" })
+			{
+				XmlDocument bare = Ui.ShippedConfig();
+				foreach (XmlNode node in bare.SelectNodes(missing))
+					node.ParentNode.RemoveChild(node);
+				Assert.Empty(Run(bare, f =>
+				{
+					Control<CheckBox>(f, "cbEnableSamsung").Checked = true;
+					Control<TextBox>(f, "tbSamsungIP").Text = "10.1.1.5";
+					Control<TextBox>(f, "tbSamsungPort").Text = "5100";
+				}));
+				Run(bare, f => samsung = Control<CheckBox>(f, "cbEnableSamsung").Checked + " " + Control<TextBox>(f, "tbSamsungIP").Text + ":" + Control<TextBox>(f, "tbSamsungPort").Text, "btnCancel");
+				Assert.Equal("True 10.1.1.5:5100", samsung);
+			}
 
 			doc.SelectSingleNode("//SamsungCDR/ServerPort").InnerText = "0";
 			Run(doc, f => samsung = Control<CheckBox>(f, "cbEnableSamsung").Checked + " " + Control<TextBox>(f, "tbSamsungIP").Text);

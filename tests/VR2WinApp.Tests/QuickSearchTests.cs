@@ -111,6 +111,22 @@ namespace VR2WinApp.Tests
 			Assert.Equal(new[] { "c2", "c3" }, Listed());
 			Assert.Equal(new[] { "c2", "c3" }, StandIn.Query("SELECT UniqueID FROM calls").Select(r => (string)r[0]));
 
+			// A refused DELETE is reported and the connection closed.
+			StandIn.Exec("CREATE TRIGGER keep BEFORE DELETE ON calls BEGIN SELECT RAISE(ABORT, 'delete refused'); END");
+			try
+			{
+				Grid.ClearSelection();
+				Grid.Rows[0].Selected = true;
+				asked = Ui.WithModals(() => Ui.Click(search, "btnDelete"), DialogResult.Yes);
+				Assert.Contains("delete refused", asked[1]);
+				Assert.Null(search.db_set.myConn);
+				Assert.Equal(new[] { "c2", "c3" }, Listed());
+			}
+			finally
+			{
+				StandIn.Exec("DROP TRIGGER keep");
+			}
+
 			Ui.WithModals(() => Ui.Click(search, "btnDeleteAll"), DialogResult.Yes);
 			Assert.False(File.Exists(Rec("b.wav")));
 			Assert.Empty(Listed());

@@ -220,6 +220,10 @@ namespace VR2WinApp.Tests
 			PressOnRow(grid, 2);
 			Assert.Equal(2, search.RowIndexSelected);
 			Assert.True(grid.Rows[2].Selected);
+			// A new search forgets the pressed row.
+			Ui.Find<TextBox>(search, "tbCaller").Text = "Bob";
+			Ui.WithModals(() => Ui.Click(search, "btnSearch"));
+			Assert.Equal(new[] { "Wrong row to operate on. Please select a row." }, Menu("Copy Audio File"));
 
 			Assert.Equal("call", search.GetFileNameOnly("/rec/call.wzp"));
 			Assert.Equal(".wzp", search.getFileExtension("/rec/call.wzp"));
