@@ -92,7 +92,7 @@ namespace VR2WinApp
 				{
 					// Case-insensitive, so "True" and "TRUE" both count. Any other text, including
 					// empty, marks a failed call.
-					succeed = oNode.InnerText.ToLower() == "true" ? true : false;
+					succeed = oNode.InnerText.ToLower() == "true";
 				}
 				else
 				{

@@ -489,7 +489,7 @@ namespace VR2WinApp
                     // Starting the file by name hands it to the program associated with its
                     // extension.
                     Process process1 = new Process();
-                    process1.StartInfo.FileName = (string)sFile;
+                    process1.StartInfo.FileName = sFile;
                     try
                     {
                         process1.Start();

@@ -1154,9 +1154,9 @@ namespace VR2WinApp
                     tmpNode = docElem.SelectSingleNode("//VoiceRecorder");
                     if (tmpNode != null)
                     {
-                        XmlElement opCallNode = xmlCfg.CreateElement("AudioRootFolder");
-                        opCallNode.InnerText = tbRootFolder.Text.Trim();
-                        tmpNode.AppendChild(opCallNode);
+                        XmlElement xmlElement = xmlCfg.CreateElement("AudioRootFolder");
+                        xmlElement.InnerText = tbRootFolder.Text.Trim();
+                        tmpNode.AppendChild(xmlElement);
                     }
                 }
             }
@@ -1176,9 +1176,9 @@ namespace VR2WinApp
                     tmpNode = docElem.SelectSingleNode("//VoiceRecorder");
                     if (tmpNode != null)
                     {
-                        XmlElement opCallNode = xmlCfg.CreateElement("AudioFileName");
-                        opCallNode.InnerText = tbAudioFileName.Text.Trim();
-                        tmpNode.AppendChild(opCallNode);
+                        XmlElement xmlElement = xmlCfg.CreateElement("AudioFileName");
+                        xmlElement.InnerText = tbAudioFileName.Text.Trim();
+                        tmpNode.AppendChild(xmlElement);
                     }
                 }
             }
@@ -1220,31 +1220,31 @@ namespace VR2WinApp
                     tmpNode = docElem.SelectSingleNode("//VoiceRecorder");
                     if (tmpNode != null)
                     {
-                        XmlElement opCallNode = xmlCfg.CreateElement("AudioFileFormat");
+                        XmlElement xmlElement = xmlCfg.CreateElement("AudioFileFormat");
                         // A newly created node stays empty when no format button is checked, for
                         // example when the loaded value was outside 0–4.
                         if (rbWav.Checked == true)
                         {
-                            opCallNode.InnerText = "0";
+                            xmlElement.InnerText = "0";
                         }
                         if (rbMP3.Checked == true)
                         {
-                            opCallNode.InnerText = "1";
+                            xmlElement.InnerText = "1";
                         }
                         if (rbGSM.Checked == true)
                         {
-                            opCallNode.InnerText = "2";
+                            xmlElement.InnerText = "2";
                         }
                         if (rbWZP.Checked == true)
                         {
-                            opCallNode.InnerText = "3";
+                            xmlElement.InnerText = "3";
                         }
                         if (rbRaw.Checked == true)
                         {
-                            opCallNode.InnerText = "4";
+                            xmlElement.InnerText = "4";
                         }
 
-                        tmpNode.AppendChild(opCallNode);
+                        tmpNode.AppendChild(xmlElement);
                     }
                 }
             }
@@ -1267,13 +1267,13 @@ namespace VR2WinApp
                     tmpNode = docElem.SelectSingleNode("//VoiceRecorder");
                     if (tmpNode != null)
                     {
-                        XmlElement opCallNode = xmlCfg.CreateElement("EncryptAudioFile");
+                        XmlElement xmlElement = xmlCfg.CreateElement("EncryptAudioFile");
                         if (cbEncryptAudioFile.Checked == true)
-                            opCallNode.InnerText = "1";
+                            xmlElement.InnerText = "1";
                         else
-                            opCallNode.InnerText = "0";
+                            xmlElement.InnerText = "0";
 
-                        tmpNode.AppendChild(opCallNode);
+                        tmpNode.AppendChild(xmlElement);
                     }
                 }
             }
@@ -1293,9 +1293,9 @@ namespace VR2WinApp
                     tmpNode = docElem.SelectSingleNode("//VoiceRecorder");
                     if (tmpNode != null)
                     {
-                        XmlElement opCallNode = xmlCfg.CreateElement("LogLevel");
-                        opCallNode.InnerText = cbLogLevel.SelectedIndex.ToString();
-                        tmpNode.AppendChild(opCallNode);
+                        XmlElement xmlElement = xmlCfg.CreateElement("LogLevel");
+                        xmlElement.InnerText = cbLogLevel.SelectedIndex.ToString();
+                        tmpNode.AppendChild(xmlElement);
                     }
                 }
             }
@@ -1531,20 +1531,20 @@ namespace VR2WinApp
                     tmpNode = docElem.SelectSingleNode("//VoiceRecorder");
                     if (tmpNode != null)
                     {
-                        XmlElement opCallNode = xmlCfg.CreateElement("EnableRTSrv");
+                        XmlElement xmlElement = xmlCfg.CreateElement("EnableRTSrv");
                         if (cbBIB.Checked)
                         {
-                            opCallNode.InnerText = "2";
+                            xmlElement.InnerText = "2";
                         }
                         else if (cbRTSrv.Checked == true)
                         {
-                            opCallNode.InnerText = "1";
+                            xmlElement.InnerText = "1";
                         }
                         else
                         {
-                            opCallNode.InnerText = "0";
+                            xmlElement.InnerText = "0";
                         }
-                        tmpNode.AppendChild(opCallNode);
+                        tmpNode.AppendChild(xmlElement);
                     }
                 }
             }
